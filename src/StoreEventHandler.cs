@@ -212,9 +212,9 @@ namespace ElneRex.Store
 			}
 		}
 		
-		public void onLoginSuccess (UserProfile userProfileJson, bool autoLogin, string payload)
+		public void onLoginSuccess (UserProfile userProfile, bool autoLogin, string payload)
 		{
-			if (userProfileJson.Provider == Soomla.Profile.Provider.FACEBOOK) 
+			if (userProfile.Provider == Soomla.Profile.Provider.FACEBOOK) 
 			{
 				if(cFacebookManager.GetInstance() != null)
 				{
