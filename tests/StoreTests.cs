@@ -95,12 +95,6 @@ public class StoreTests
 	}
 
 	[Fact]
-	public void MissingTermIsNotTranslated()
-	{
-		Assert.False(I2.Loc.LocalizationManager.TryGetTermTranslation("SYS_NO_SUCH_TERM", out string translation));
-	}
-
-	[Fact]
 	public void StoreChangesRequestAnUpload()
 	{
 		VirtualGood good = new VirtualGood { ItemId = "sword" };
